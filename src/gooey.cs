@@ -53,17 +53,16 @@ public class gooey : MonoBehaviour
 				// click.
 				Application.LoadLevel("Pounce");
 			}
-			// The first click starts the picture loop and resets the score; since gamestate is
-			// still 0 it also scores one point.
+			// The first click starts the picture loop and resets the score; it does not score.
 			if (!began)
 			{
 				StartCoroutine(fakeUpdate());
 				score = 0;
 				began = true;
 			}
-			// && binds tighter than ||, so any click during gamestate above 5 scores even when
-			// began is false; mice cover 0 and 6-9, about 60% of draws.
-			if (began == @true && gamestate == 0 || gamestate > 5)
+			// Only reached while began is true, so the && / || order changes nothing; mice cover
+			// 0 and 6-9, about 60% of draws.
+			else if (began == @true && gamestate == 0 || gamestate > 5)
 			{
 				score++;
 			}
