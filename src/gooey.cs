@@ -44,10 +44,9 @@ public class gooey : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool @true = true;
 		if (Input.GetMouseButtonDown(0))
 		{
-			if (dead == @true)
+			if (dead)
 			{
 				// LoadLevel takes effect after this frame, so the checks below still run on this
 				// click.
@@ -62,7 +61,7 @@ public class gooey : MonoBehaviour
 			}
 			// Only reached while began is true, so the && / || order changes nothing; mice cover
 			// 0 and 6-9, about 60% of draws.
-			else if (began == @true && gamestate == 0 || gamestate > 5)
+			else if (began && gamestate == 0 || gamestate > 5)
 			{
 				score++;
 			}
@@ -106,9 +105,8 @@ public class gooey : MonoBehaviour
 	
 	public virtual System.Collections.IEnumerator fakeUpdate()
 	{
-		bool @true = true;
 		yield return new WaitForSeconds(seconds);
-		if (began == @true)
+		if (began)
 		{
 			// Range(int,int) excludes the max, giving 0-9.
 			gamestate = Random.Range(0, 10);
